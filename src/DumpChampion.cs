@@ -1,0 +1,30 @@
+using System;
+using UnityEngine;
+
+class DumpChampion : AbilityEffect
+{
+    public override bool CheckAbility()
+    {
+        return false;
+    }
+
+    public override void TriggerAbility()
+    {
+        switch (Targetting)
+        {
+            case Target.ME:
+                break;
+            case Target.OPP:
+                break;
+            case Target.ALL:
+                break;
+            default:
+                break;
+        }
+    }
+    public DumpChampion()
+    {
+        AbilityObject.smallIconNeeded += () => SetEffectIcon("icon_champion_" + Colored.ToString().ToLower() + "_small");
+        AbilityObject.largeIconNeeded += () => SetEffectIcon("icon_champion_" + Colored.ToString().ToLower() + "_large");
+    }
+}

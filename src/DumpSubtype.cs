@@ -1,0 +1,27 @@
+using UnityEngine;
+
+public class DumpSubtype : AbilityEffect
+{
+    public override bool CheckAbility()
+    {
+        return false;
+    }
+
+    public override void TriggerAbility()
+    {
+        switch (Targetting)
+        {
+            case Target.ME:
+                break;
+            case Target.OPP:
+                break;
+            case Target.ALL:
+                break;
+            default:
+                break;
+        }
+    }
+    public DumpSubtype() {
+        AbilityObject.smallIconNeeded += () => SetEffectIcon("icon_bg_subtype");
+    }
+}

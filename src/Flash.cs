@@ -1,0 +1,24 @@
+using UnityEngine;
+
+public class Flash : AbilityEffect
+{
+    public override bool CheckAbility()
+    {
+        return false;
+    }
+
+    public override void TriggerAbility()
+    {
+        switch (Targetting)
+        {
+            case Target.ME:
+                break;
+            case Target.OPP:
+                break;
+            case Target.ALL:
+                break;
+            default:
+                break;
+        }
+    }
+}

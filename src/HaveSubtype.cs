@@ -1,0 +1,28 @@
+using UnityEngine;
+
+public class HaveSubtype : AbilityEffect
+{
+    public override bool CheckAbility()
+    {
+        return false;
+    }
+
+    public override void TriggerAbility()
+    {
+        switch (Targetting)
+        {
+            case Target.ME:
+                break;
+            case Target.OPP:
+                break;
+            case Target.ALL:
+                break;
+            default:
+                break;
+        }
+    }
+    public HaveSubtype()
+    {
+        AbilityObject.smallIconNeeded += () => SetEffectIcon("icon_bg_subtype");
+    }
+}

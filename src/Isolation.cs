@@ -1,0 +1,28 @@
+internal class Isolation : AbilityEffect
+{
+  public override bool CheckAbility() => false;
+
+  public override void TriggerAbility()
+  {
+    switch (this.Targetting)
+    {
+      case AbilityEffect.Target.ME:
+        break;
+      case AbilityEffect.Target.OPP:
+        break;
+      case AbilityEffect.Target.ALL:
+        break;
+    }
+  }
+
+  public Isolation()
+  {
+    this.Icons = new string[2]
+    {
+      "icon_isolation_small",
+      "icon_isolation_large"
+    };
+    this.AbilityObject.smallIconNeeded += (System.Action) (() => this.SetEffectIcon(this.Icons[0]));
+    this.AbilityObject.largeIconNeeded += (System.Action) (() => this.SetEffectIcon(this.Icons[1]));
+  }
+}

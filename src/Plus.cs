@@ -1,0 +1,23 @@
+public class Plus : AbilityEffect
+{
+  public override bool CheckAbility() => false;
+
+  public override void TriggerAbility()
+  {
+    switch (this.Targetting)
+    {
+      case AbilityEffect.Target.ME:
+        break;
+      case AbilityEffect.Target.OPP:
+        break;
+      case AbilityEffect.Target.ALL:
+        break;
+    }
+  }
+
+  public Plus()
+  {
+    this.AbilityObject.smallIconNeeded += (System.Action) (() => this.SetEffectIcon("icon_plus_large"));
+    this.AbilityObject.largeIconNeeded += (System.Action) (() => this.SetEffectIcon("icon_plus_large"));
+  }
+}

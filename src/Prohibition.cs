@@ -1,0 +1,28 @@
+internal class Prohibition : AbilityEffect
+{
+  public override bool CheckAbility() => false;
+
+  public override void TriggerAbility()
+  {
+    switch (this.Targetting)
+    {
+      case AbilityEffect.Target.ME:
+        break;
+      case AbilityEffect.Target.OPP:
+        break;
+      case AbilityEffect.Target.ALL:
+        break;
+    }
+  }
+
+  public Prohibition()
+  {
+    this.Icons = new string[2]
+    {
+      "icon_prohibition_small",
+      "icon_prohibition_large"
+    };
+    this.AbilityObject.smallIconNeeded += (System.Action) (() => this.SetEffectIcon(this.Icons[0]));
+    this.AbilityObject.largeIconNeeded += (System.Action) (() => this.SetEffectIcon(this.Icons[1]));
+  }
+}

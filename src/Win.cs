@@ -1,0 +1,28 @@
+public class Win : AbilityEffect
+{
+  public override bool CheckAbility() => false;
+
+  public override void TriggerAbility()
+  {
+    switch (this.Targetting)
+    {
+      case AbilityEffect.Target.ME:
+        break;
+      case AbilityEffect.Target.OPP:
+        break;
+      case AbilityEffect.Target.ALL:
+        break;
+    }
+  }
+
+  public Win()
+  {
+    this.Icons = new string[2]
+    {
+      "icon_duel_win_small",
+      "icon_duel_win_large"
+    };
+    this.AbilityObject.smallIconNeeded += (System.Action) (() => this.SetEffectIcon(this.Icons[0]));
+    this.AbilityObject.largeIconNeeded += (System.Action) (() => this.SetEffectIcon(this.Icons[1]));
+  }
+}
