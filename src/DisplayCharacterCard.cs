@@ -99,6 +99,7 @@ class DisplayCharacterCard:MonoBehaviour
 
         cardColor = displayCard[0].cardColor;
         cardSubtype = displayCard[0].cardSubtype;
+        cardRarity = displayCard[0].cardRarity;
 
 
 

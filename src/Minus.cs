@@ -17,7 +17,7 @@ public class Minus : AbilityEffect
 
   public Minus()
   {
-    this.AbilityObject.smallIconNeeded += (System.Action) (() => this.SetEffectIcon("icon_minus_large"));
-    this.AbilityObject.largeIconNeeded += (System.Action) (() => this.SetEffectIcon("icon_minus_large"));
+    AbilityObject.smallIconNeeded += (System.Action) (() => this.SetEffectIcon("icon_minus_large"));
+    AbilityObject.largeIconNeeded += (System.Action) (() => this.SetEffectIcon("icon_minus_large"));
   }
 }

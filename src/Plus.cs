@@ -17,7 +17,7 @@ public class Plus : AbilityEffect
 
   public Plus()
   {
-    this.AbilityObject.smallIconNeeded += (System.Action) (() => this.SetEffectIcon("icon_plus_large"));
-    this.AbilityObject.largeIconNeeded += (System.Action) (() => this.SetEffectIcon("icon_plus_large"));
+    AbilityObject.smallIconNeeded += (System.Action) (() => this.SetEffectIcon("icon_plus_large"));
+    AbilityObject.largeIconNeeded += (System.Action) (() => this.SetEffectIcon("icon_plus_large"));
   }
 }

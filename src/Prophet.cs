@@ -17,7 +17,7 @@ internal class Prophet : AbilityEffect
 
   public Prophet()
   {
-    this.AbilityObject.smallIconNeeded += (System.Action) (() => this.SetEffectIcon("icon_prophet_" + this.Colored.ToString() + "_small"));
-    this.AbilityObject.largeIconNeeded += (System.Action) (() => this.SetEffectIcon("icon_prophet_" + this.Colored.ToString() + "_large"));
+    AbilityObject.smallIconNeeded += (System.Action) (() => this.SetEffectIcon("icon_prophet_" + this.Colored.ToString() + "_small"));
+    AbilityObject.largeIconNeeded += (System.Action) (() => this.SetEffectIcon("icon_prophet_" + this.Colored.ToString() + "_large"));
   }
 }

@@ -17,7 +17,7 @@ internal class Summon : AbilityEffect
 
   public Summon()
   {
-    this.AbilityObject.smallIconNeeded += (System.Action) (() => this.SetEffectIcon("icon_summon_" + this.Colored.ToString().ToLower() + "_small"));
-    this.AbilityObject.largeIconNeeded += (System.Action) (() => this.SetEffectIcon("icon_summon_" + this.Colored.ToString().ToLower() + "_large"));
+    AbilityObject.smallIconNeeded += (System.Action) (() => this.SetEffectIcon("icon_summon_" + this.Colored.ToString().ToLower() + "_small"));
+    AbilityObject.largeIconNeeded += (System.Action) (() => this.SetEffectIcon("icon_summon_" + this.Colored.ToString().ToLower() + "_large"));
   }
 }
