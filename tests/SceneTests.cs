@@ -18,6 +18,13 @@ public class SceneTests
         Assert.True(scene.Run("change " + (id - scene.Player.displayID)));
     }
 
+    // The opponent's card can only be pulled at random, as its button does.
+    void Opponent(int id)
+    {
+        while (scene.Enemy.displayID != id)
+            Assert.True(scene.Run("random"));
+    }
+
     GameObject Part(int ability, string name)
     {
         return scene.Player.abilityContainers[ability - 1].transform.Find(name).gameObject;
@@ -246,8 +253,7 @@ public class SceneTests
     public void CompareShowsWhoWinsTheStat()
     {
         Show(0);
-        while (scene.Enemy.displayID != 1)
-            scene.Run("random");
+        Opponent(1);
         var results = new[] { "compare 1", "compare 2", "compare 3", "compare 4" }
             .Select(c => scene.Run(c) ? scene.Comparison.ResultTextfield.text : "unknown");
         Assert.Equal(new[] { "Draw!", "You Lose!", "You Lose!", "You Win!" }, results);
@@ -257,8 +263,7 @@ public class SceneTests
     public void CompareAnyRepeatsTheLastComparison()
     {
         Show(0);
-        while (scene.Enemy.displayID != 1)
-            scene.Run("random");
+        Opponent(1);
         scene.Run("compare 4");
         scene.Run("change 1");
         scene.Run("compare 0");
