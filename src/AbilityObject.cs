@@ -47,7 +47,7 @@ public class AbilityObject : MonoBehaviour
 
             if (Container.conditionAbilities == null && Container.resolutionAbilities.Any())
                 SetPanelEffectsVisuals(LargePanel, Container.resolutionAbilities);
-            else if (Container.conditionAbilities.Any() && Container.resolutionAbilities.Any())
+            else if (Container.conditionAbilities.Any() && Container.resolutionAbilities?.Any() == true)
             {
                 SetPanelEffectsVisuals(UpperPanel, Container.conditionAbilities);
                 SetPanelEffectsVisuals(LowerPanel, Container.resolutionAbilities);
@@ -71,22 +71,22 @@ public class AbilityObject : MonoBehaviour
                 AbilitySpriteObject.GetComponent<AbilitySpriteChanger>().SetSprite("Graphics/Atlas/Ability Panels/passive_panel");
                 AbilityTopSpriteObject.GetComponent<AbilityTopSpriteChanger>().SetSprite("passive_panel_top");
             }
-            else if ((Container.conditionAbilities.First() is Berserk || Container.conditionAbilities.First() is Loss || Container.conditionAbilities.First() is Win) && Container.resolutionAbilities.Any())         //Panel Tipy Loss, Berserk a Win, если есть Resolution
+            else if ((Container.conditionAbilities.First() is Berserk || Container.conditionAbilities.First() is Loss || Container.conditionAbilities.First() is Win) && Container.resolutionAbilities?.Any() == true)         //Panel Tipy Loss, Berserk a Win, если есть Resolution
             {
                 AbilitySpriteObject.GetComponent<AbilitySpriteChanger>().SetSprite("Graphics/Atlas/Ability Panels/modifier_panel");
                 AbilityTopSpriteObject.GetComponent<AbilityTopSpriteChanger>().SetSprite("modifier_panel_top");
                 UpperPanel.GetComponent<HorizontalLayoutGroup>().childAlignment = TextAnchor.MiddleLeft;
             }
-            else if (Container.conditionAbilities.Any() && Container.resolutionAbilities.First() is Flash)                                                                                       //Panel Typa Boost
+            else if (Container.conditionAbilities.Any() && Container.resolutionAbilities?.First() is Flash)                                                                                       //Panel Typa Boost
             {
                 AbilitySpriteObject.GetComponent<AbilitySpriteChanger>().SetSprite("Graphics/Atlas/Ability Panels/flash_panel");
                 AbilityTopSpriteObject.GetComponent<AbilityTopSpriteChanger>().SetSprite("flash_panel_top");
             }
-            else if (Container.conditionAbilities.First() is Whenever && Container.resolutionAbilities.Any()) { 
+            else if (Container.conditionAbilities.First() is Whenever && Container.resolutionAbilities?.Any() == true) { 
                 AbilitySpriteObject.GetComponent<AbilitySpriteChanger>().SetSprite("Graphics/Atlas/Ability Panels/multi_panel");
                 AbilityTopSpriteObject.GetComponent<AbilityTopSpriteChanger>().SetSprite("whenever_panel_top");
             }
-            else if (Container.conditionAbilities.Any() && Container.resolutionAbilities.Any())                                                              //Есть обе панели - activeka
+            else if (Container.conditionAbilities.Any() && Container.resolutionAbilities?.Any() == true)                                                              //Есть обе панели - activeka
             {
                 AbilitySpriteObject.GetComponent<AbilitySpriteChanger>().SetSprite("Graphics/Atlas/Ability Panels/active_panel");
                 AbilityTopSpriteObject.GetComponent<AbilityTopSpriteChanger>().SetSprite("condition_panel_top");
@@ -94,12 +94,12 @@ public class AbilityObject : MonoBehaviour
         }
         else                                        //Если это Champion
         {
-            if (Container.conditionAbilities == null && Container.resolutionAbilities.Any())                                                                 //Панельки нет, но Resolution есть - passiveCard
+            if (Container.conditionAbilities == null && Container.resolutionAbilities?.Any() == true)                                                                 //Панельки нет, но Resolution есть - passiveCard
             {
                 AbilitySpriteObject.GetComponent<AbilitySpriteChanger>().SetSprite("Graphics/Atlas/Ability Panels/single_panel");
                 AbilityTopSpriteObject.GetComponent<AbilityTopSpriteChanger>().SetSprite("single_panel_top");
             }
-            else if (Container.conditionAbilities.Any() && Container.resolutionAbilities.Any())                                                              //Есть обе панели - activeka
+            else if (Container.conditionAbilities?.Any() == true && Container.resolutionAbilities?.Any() == true)                                                              //Есть обе панели - activeka
             {
                 AbilitySpriteObject.GetComponent<AbilitySpriteChanger>().SetSprite("Graphics/Atlas/Ability Panels/active_panel");
                 AbilityTopSpriteObject.GetComponent<AbilityTopSpriteChanger>().SetSprite("active_panel_top");

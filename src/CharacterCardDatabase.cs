@@ -7,6 +7,7 @@ class CharacterCardDatabase : MonoBehaviour
 
     void Awake()
     {
+        cardList.Clear();
         cardList.Add(new CharacterCard(0, "Agent Lubro", Card.Color.Guardian, CharacterCard.Subtype.None, 1, Resources.Load<Sprite>("Graphics/Cards/Character Card Art/Orbitala/Guardian/Agent Lubro_Jon Arden"), new CardAbilityContainer { passiveORactive = false,  resolutionAbilities = new List<AbilityEffect> { new Isolation {Targetting = AbilityEffect.Target.OPP, NumVal = 0} } }, new CardAbilityContainer { }, new CardAbilityContainer { }, new CardAbilityContainer { }, 7, 142, 51, 12, Card.Rarity.Common, Card.Set.Orbitala));
 
         cardList.Add(new CharacterCard(1, "Agent Zmuchlan", Card.Color.Guardian, CharacterCard.Subtype.None, 1, Resources.Load<Sprite>("Graphics/Cards/Character Card Art/Orbitala/Guardian/Agent Zmuchlan_Mel Corvo"), new CardAbilityContainer { passiveORactive = false,  resolutionAbilities = new List<AbilityEffect> { new Prohibition {Targetting = AbilityEffect.Target.OPP, NumVal = 0} } }, new CardAbilityContainer { }, new CardAbilityContainer { }, new CardAbilityContainer { }, 7, 159, 66, 11, Card.Rarity.Common, Card.Set.Orbitala));

@@ -25,6 +25,6 @@ public class HaveParameter : AbilityEffect
     public HaveParameter()
     {
         AbilityObject.smallIconNeeded += () => SetEffectIcon("icon_stats_" + SelectedStat.ToString().ToLower() + "_small");
-        AbilityObject.smallIconNeeded += () => SetEffectIcon("icon_stats_" + SelectedStat.ToString().ToLower() + "_large");
+        AbilityObject.largeIconNeeded += () => SetEffectIcon("icon_stats_" + SelectedStat.ToString().ToLower() + "_large");
     }
 }

@@ -2,7 +2,7 @@
  * Shows a rarity badge for one stat of the card. When DisplayCharacterCard.cardLoaded fires, the
  * stat is parsed back out of statsText and placed in a band. Common hides the badge, and the
  * higher bands show it with a sprite loaded from Resources. The event is static, so every instance
- * checks again whenever any DisplayCharacterCard loads.
+ * checks again whenever any DisplayCharacterCard loads, until it is destroyed.
  */
 using UnityEngine;
 
@@ -42,6 +42,11 @@ public class ShowStatsRarity : MonoBehaviour
     {
         //event. Triggers CheckValueRange when card was loaded. Subscribes to event in DisplayCharacterCard
         DisplayCharacterCard.cardLoaded += CheckValueRange;
+    }
+
+    void OnDestroy()
+    {
+        DisplayCharacterCard.cardLoaded -= CheckValueRange;
     }
 
     /// <summary>

@@ -59,6 +59,11 @@ public class SceneTests
         Assert.IsType<ForEachTrick>(card.cardAbility_1.conditionAbilities.Single());
         Assert.True(card.cardAbility_2.passiveORactive);
         Assert.Null(card.cardAbility_3.resolutionAbilities);
+
+        // A second database waking, as when its scene loads again, keeps one copy of each card.
+        var again = new GameObject("Card Database").AddComponent<CharacterCardDatabase>();
+        typeof(CharacterCardDatabase).GetMethod("Awake", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(again, null);
+        Assert.Equal(Enumerable.Range(0, 34), CharacterCardDatabase.cardList.Select(c => (int)c.cardID));
     }
 
     [Fact]
@@ -152,6 +157,28 @@ public class SceneTests
         Assert.Equal(leftAligned ? TextAnchor.MiddleLeft : TextAnchor.MiddleCenter, Part(ability, "Upper Panel").GetComponent<HorizontalLayoutGroup>().childAlignment);
     }
 
+    [Fact]
+    public void PanelWithAMissingListDrawsOnlyTheArrowsOfTheListItHas()
+    {
+        var containers = new[]
+        {
+            new CardAbilityContainer { conditionAbilities = new List<AbilityEffect> { new Win() } },
+            new CardAbilityContainer { conditionAbilities = new List<AbilityEffect> { new HaveCard() } },
+            new CardAbilityContainer { passiveORactive = true },
+            new CardAbilityContainer { passiveORactive = true, conditionAbilities = new List<AbilityEffect> { new Win() } },
+        };
+        foreach (var container in containers)
+        {
+            Show(0);
+            var ability = scene.Player.abilityContainers[1].GetComponent<AbilityObject>();
+            ability.Container = container;
+            ability.DrawAbilityContainer();
+            Assert.Equal(container.conditionAbilities == null ? "" : "Arrow:arrows_ME", Contents(Part(2, "Arrows")));
+            Assert.Equal("", Contents(Part(2, "Large Panel")) + Contents(Part(2, "Upper Panel")) + Contents(Part(2, "Lower Panel")));
+        }
+        Show(0);
+    }
+
     [Theory]
     [InlineData(24, 1, "Lower Panel", "Boost[Sign Icon:icon_plus_large Stat Icon:40 Effect Icon:icon_stats_intellect_large]")]
     [InlineData(31, 3, "Upper Panel", "Icon:icon_minus_large NSubtype[Number Icon:2 Subtype Icon:Bot Background:icon_bg_subtype]")]
@@ -189,6 +216,21 @@ public class SceneTests
             .Select(t => t.transform.Find("Rarity Badge").gameObject);
         Assert.Equal(new[] { "rarity1", "rarity1", "hidden", "rarity1" },
             badges.Select(b => b.activeSelf ? b.GetComponent<SpriteRenderer>().sprite.name : "hidden"));
+    }
+
+    [Fact]
+    public void DestroyedStatBadgeNoLongerAnswersCardLoaded()
+    {
+        var stat = new GameObject("Danger");
+        var rarity = stat.AddComponent<ShowStatsRarity>();
+        rarity.statsText = stat.AddComponent<TextMeshPro>();
+        rarity.statsText.text = "7";
+        rarity.targetObject = stat;
+        rarity.targetRenderer = stat.AddComponent<SpriteRenderer>();
+        typeof(ShowStatsRarity).GetMethod("Awake", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(rarity, null);
+        Object.Destroy(stat);
+        Show(0);
+        Assert.Null(rarity.targetRenderer.sprite);
     }
 
     [Theory]

@@ -1,6 +1,7 @@
 // A stand-in for the Unity engine: its objects, the scene that holds them, and their components.
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 
 namespace UnityEngine
 {
@@ -21,6 +22,11 @@ namespace UnityEngine
             foreach (var t in gameObject.GetComponentsInChildren<Transform>(true))
             {
                 GameObject.scene.Remove(t.gameObject);
+            }
+            // Sends OnDestroy to every script of the destroyed objects, as the engine does.
+            foreach (var script in gameObject.GetComponentsInChildren<MonoBehaviour>(true))
+            {
+                script.GetType().GetMethod("OnDestroy", BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, System.Type.EmptyTypes)?.Invoke(script, null);
             }
         }
     }
