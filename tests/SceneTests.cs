@@ -30,6 +30,12 @@ public class SceneTests
         return scene.Player.abilityContainers[ability - 1].transform.Find(name).gameObject;
     }
 
+    // Calls a script's private message, as the engine does.
+    static void Send(object script, string message)
+    {
+        script.GetType().GetMethod(message, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(script, null);
+    }
+
     static IEnumerable<Transform> Children(GameObject o)
     {
         return o.GetComponentsInChildren<Transform>(true).Where(t => t.parent == o.transform);
@@ -62,7 +68,7 @@ public class SceneTests
 
         // A second database waking, as when its scene loads again, keeps one copy of each card.
         var again = new GameObject("Card Database").AddComponent<CharacterCardDatabase>();
-        typeof(CharacterCardDatabase).GetMethod("Awake", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(again, null);
+        Send(again, "Awake");
         Assert.Equal(Enumerable.Range(0, 34), CharacterCardDatabase.cardList.Select(c => (int)c.cardID));
     }
 
@@ -227,7 +233,7 @@ public class SceneTests
         rarity.statsText.text = "7";
         rarity.targetObject = stat;
         rarity.targetRenderer = stat.AddComponent<SpriteRenderer>();
-        typeof(ShowStatsRarity).GetMethod("Awake", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(rarity, null);
+        Send(rarity, "Awake");
         Object.Destroy(stat);
         Show(0);
         Assert.Null(rarity.targetRenderer.sprite);
@@ -253,8 +259,7 @@ public class SceneTests
         foreach (var (value, shows) in new[] { (below, belowShows), (edge, edgeShows) })
         {
             text.text = value;
-            typeof(ShowStatsRarity).GetMethod("CheckValueRange", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-                .Invoke(text.GetComponent<ShowStatsRarity>(), null);
+            Send(text.GetComponent<ShowStatsRarity>(), "CheckValueRange");
             Assert.Equal(shows, badge.activeSelf ? badge.GetComponent<SpriteRenderer>().sprite.name : "hidden");
         }
         Show(0);
