@@ -22,7 +22,7 @@ internal class Isolation : AbilityEffect
       "icon_isolation_small",
       "icon_isolation_large"
     };
-    AbilityObject.smallIconNeeded += (System.Action) (() => this.SetEffectIcon(this.Icons[0]));
-    AbilityObject.largeIconNeeded += (System.Action) (() => this.SetEffectIcon(this.Icons[1]));
+    AbilityObject.smallIconNeeded += () => SetEffectIcon(Icons[0]);
+    AbilityObject.largeIconNeeded += () => SetEffectIcon(Icons[1]);
   }
 }

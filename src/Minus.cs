@@ -17,7 +17,7 @@ public class Minus : AbilityEffect
 
   public Minus()
   {
-    AbilityObject.smallIconNeeded += (System.Action) (() => this.SetEffectIcon("icon_minus_large"));
-    AbilityObject.largeIconNeeded += (System.Action) (() => this.SetEffectIcon("icon_minus_large"));
+    AbilityObject.smallIconNeeded += () => SetEffectIcon("icon_minus_large");
+    AbilityObject.largeIconNeeded += () => SetEffectIcon("icon_minus_large");
   }
 }

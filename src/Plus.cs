@@ -17,7 +17,7 @@ public class Plus : AbilityEffect
 
   public Plus()
   {
-    AbilityObject.smallIconNeeded += (System.Action) (() => this.SetEffectIcon("icon_plus_large"));
-    AbilityObject.largeIconNeeded += (System.Action) (() => this.SetEffectIcon("icon_plus_large"));
+    AbilityObject.smallIconNeeded += () => SetEffectIcon("icon_plus_large");
+    AbilityObject.largeIconNeeded += () => SetEffectIcon("icon_plus_large");
   }
 }

@@ -22,7 +22,7 @@ internal class Prohibition : AbilityEffect
       "icon_prohibition_small",
       "icon_prohibition_large"
     };
-    AbilityObject.smallIconNeeded += (System.Action) (() => this.SetEffectIcon(this.Icons[0]));
-    AbilityObject.largeIconNeeded += (System.Action) (() => this.SetEffectIcon(this.Icons[1]));
+    AbilityObject.smallIconNeeded += () => SetEffectIcon(Icons[0]);
+    AbilityObject.largeIconNeeded += () => SetEffectIcon(Icons[1]);
   }
 }

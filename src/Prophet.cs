@@ -17,7 +17,7 @@ internal class Prophet : AbilityEffect
 
   public Prophet()
   {
-    AbilityObject.smallIconNeeded += (System.Action) (() => this.SetEffectIcon("icon_prophet_" + this.Colored.ToString() + "_small"));
-    AbilityObject.largeIconNeeded += (System.Action) (() => this.SetEffectIcon("icon_prophet_" + this.Colored.ToString() + "_large"));
+    AbilityObject.smallIconNeeded += () => SetEffectIcon("icon_prophet_" + Colored.ToString() + "_small");
+    AbilityObject.largeIconNeeded += () => SetEffectIcon("icon_prophet_" + Colored.ToString() + "_large");
   }
 }

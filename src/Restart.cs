@@ -17,7 +17,7 @@ internal class Restart : AbilityEffect
 
   public Restart()
   {
-    AbilityObject.smallIconNeeded += (System.Action) (() => this.SetEffectIcon("icon_reset_" + this.SelectedStat.ToString().ToLower() + "_small"));
-    AbilityObject.largeIconNeeded += (System.Action) (() => this.SetEffectIcon("icon_reset_" + this.SelectedStat.ToString().ToLower() + "_large"));
+    AbilityObject.smallIconNeeded += () => SetEffectIcon("icon_reset_" + SelectedStat.ToString().ToLower() + "_small");
+    AbilityObject.largeIconNeeded += () => SetEffectIcon("icon_reset_" + SelectedStat.ToString().ToLower() + "_large");
   }
 }

@@ -17,7 +17,7 @@ internal class Summon : AbilityEffect
 
   public Summon()
   {
-    AbilityObject.smallIconNeeded += (System.Action) (() => this.SetEffectIcon("icon_summon_" + this.Colored.ToString().ToLower() + "_small"));
-    AbilityObject.largeIconNeeded += (System.Action) (() => this.SetEffectIcon("icon_summon_" + this.Colored.ToString().ToLower() + "_large"));
+    AbilityObject.smallIconNeeded += () => SetEffectIcon("icon_summon_" + Colored.ToString().ToLower() + "_small");
+    AbilityObject.largeIconNeeded += () => SetEffectIcon("icon_summon_" + Colored.ToString().ToLower() + "_large");
   }
 }

@@ -22,7 +22,7 @@ public class Win : AbilityEffect
       "icon_duel_win_small",
       "icon_duel_win_large"
     };
-    AbilityObject.smallIconNeeded += (System.Action) (() => this.SetEffectIcon(this.Icons[0]));
-    AbilityObject.largeIconNeeded += (System.Action) (() => this.SetEffectIcon(this.Icons[1]));
+    AbilityObject.smallIconNeeded += () => SetEffectIcon(Icons[0]);
+    AbilityObject.largeIconNeeded += () => SetEffectIcon(Icons[1]);
   }
 }
