@@ -59,12 +59,12 @@ internal class CharacterCard : Card
     Ilokaj = 7,
     Kop = 8,
     Ligan = 9,
-    Nu = 10, // 0x0000000A
-    Ruuk = 11, // 0x0000000B
-    Sol = 12, // 0x0000000C
-    Tal = 13, // 0x0000000D
-    Wak = 14, // 0x0000000E
-    Zomb = 15, // 0x0000000F
+    Nu = 10,
+    Ruuk = 11,
+    Sol = 12,
+    Tal = 13,
+    Wak = 14,
+    Zomb = 15,
   }
 
   public override void TriggerCardAbility_1()

@@ -23,7 +23,7 @@ class Domination : AbilityEffect
     }
     public Domination()
     {
-        Icons = new string[] { "icon_domination_small", "icon_domination_large" }; ;
+        Icons = new string[] { "icon_domination_small", "icon_domination_large" };
         AbilityObject.smallIconNeeded += () => SetEffectIcon(Icons[0]);
         AbilityObject.largeIconNeeded += () => SetEffectIcon(Icons[1]);
     }
