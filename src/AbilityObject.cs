@@ -34,12 +34,11 @@ public class AbilityObject : MonoBehaviour
     }
     public void DrawAbilityContainer()
     {
-        //1 Нужно нарисовать фон чтобы понять что это есть
+        //Нужно нарисовать фон чтобы понять что это есть
         SetPanelVisuals();
-        //3 Нужно нарисовать панельки для кондишн и ресолюшн панельек
+        //Нужно нарисовать панельки для кондишн и ресолюшн панельек
         if (Container.conditionAbilities != null || Container.resolutionAbilities != null)
         {
-            //3
             SetArrowVisuals();
 
             smallIconNeeded?.Invoke();
@@ -145,7 +144,6 @@ public class AbilityObject : MonoBehaviour
                 }
                 newEffect.GetComponentInChildren<TMPro.TextMeshPro>().text = System.Math.Abs(effectList[i].NumVal).ToString();
                 newEffect.transform.Find("Effect Icon").GetComponent<SpriteRenderer>().sprite = IconAtlas.GetSprite("icon_stats_" + effectList[i].SelectedStat.ToString().ToLower() + "_large");
-                newEffect.GetComponent<HorizontalLayoutGroup>().spacing = newEffect.GetComponent<HorizontalLayoutGroup>().spacing;
                 LayoutRebuilder.ForceRebuildLayoutImmediate(newEffect.GetComponent<RectTransform>());
             } else if ((effectList[i].ToString() == "DumpSubtype" || effectList[i].ToString() == "HaveSubtype") && effectList[i].NumVal > 0)
             {
