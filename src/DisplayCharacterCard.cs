@@ -162,7 +162,7 @@ class DisplayCharacterCard:MonoBehaviour
 
         // A card with a subtype raises subtypeOff, and a card whose subtype is None raises
         // subtypeOn.
-        if ((cardSubtype != CharacterCard.Subtype.None))
+        if (cardSubtype != CharacterCard.Subtype.None)
         {
             subtypeOff?.Invoke();
         }
@@ -171,9 +171,9 @@ class DisplayCharacterCard:MonoBehaviour
             subtypeOn?.Invoke();
         }
 
-        foreach (GameObject withnSpr in recoloredObjects)
+        foreach (GameObject recoloredObject in recoloredObjects)
         {
-            withnSpr.GetComponent<SpriteRenderer>().color = setColor;
+            recoloredObject.GetComponent<SpriteRenderer>().color = setColor;
         }
 
 
@@ -205,14 +205,14 @@ class DisplayCharacterCard:MonoBehaviour
         // Collects every descendant of the "Player" object tagged "Card Icon", inactive ones
         // included, and destroys them. Unity destroys them at the end of the frame, not right
         // away.
-        var cards = GameObject.FindGameObjectWithTag("Player").GetComponentsInChildren<Transform>(true)
+        var cardIcons = GameObject.FindGameObjectWithTag("Player").GetComponentsInChildren<Transform>(true)
             .Where(t => t.CompareTag("Card Icon"))
             .Select(t => t.gameObject)
             .ToArray();
 
-        foreach (var decs in cards)
+        foreach (var cardIcon in cardIcons)
         {
-            Destroy(decs);
+            Destroy(cardIcon);
         }
 
         CardInitialization();
@@ -227,14 +227,14 @@ class DisplayCharacterCard:MonoBehaviour
         displayCard.Clear();
 
         // Works like ChangeCard, but clears icons under the object tagged "Enemy Card".
-        var cards = GameObject.FindGameObjectWithTag("Enemy Card").GetComponentsInChildren<Transform>(true)
+        var cardIcons = GameObject.FindGameObjectWithTag("Enemy Card").GetComponentsInChildren<Transform>(true)
             .Where(t => t.CompareTag("Card Icon"))
             .Select(t => t.gameObject)
             .ToArray();
 
-        foreach (var decs in cards)
+        foreach (var cardIcon in cardIcons)
         {
-            Destroy(decs);
+            Destroy(cardIcon);
         }
 
         CardInitialization();
