@@ -10,8 +10,7 @@ using Xunit;
 public class SceneTests
 {
     // The scene's statics last for the whole run, as in one play session, so it is built once.
-    static readonly Scene shared = new Scene();
-    readonly Scene scene = shared;
+    static readonly Scene scene = new Scene();
 
     void Show(int id)
     {
